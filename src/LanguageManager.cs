@@ -35,9 +35,9 @@ public class LanguageManager : MonoBehaviour
     public static string SetText(string deutsch, string english)
     {
         // Any language other than deutsch falls back to English.
-        if (AccountManager.userData.language == AccountManager.Languages.english)
+        if (AccountManager.userData?.language == AccountManager.Languages.english)
             return english;
-        else if (AccountManager.userData.language == AccountManager.Languages.deutsch)
+        else if (AccountManager.userData?.language == AccountManager.Languages.deutsch)
             return deutsch;
         else
             return english;

@@ -88,6 +88,7 @@ public class Tests
     [Test]
     public void ErrorScreenFallbacks()
     {
+        AccountManager.userData = null;
         ExceptionHandler.ShowErrorScreen(new ExceptionData());
         That(ExceptionHandler.errorScreen.activeSelf, Is.True);
         That(ExceptionHandler.txt_infoTitle.text, Is.EqualTo("An Error occured"));
